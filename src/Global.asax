@@ -1,0 +1,1 @@
+<%@ Application Inherits="ObbeNo.WebApiApplication" Language="C#" %>
