@@ -69,5 +69,19 @@ namespace ObbeNo.Tests
             Assert.Equal(0, new APIstartEntities().Html5Css3.Count(h => h.Information == "grid"));
         }
 
+        [Fact]
+        public void EmailIsSent()
+        {
+            var response = Post("api/email", new { Name = "Иван", Email = "ivan@example.com", Text = "Привет, мир" });
+            Assert.Equal("Mail sent", Text(response));
+        }
+
+        [Fact]
+        public void EmailToEmptyAddressAnswersTheError()
+        {
+            var response = Post("api/email", new { Name = "Иван", Email = "", Text = "x" });
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Contains("address", Text(response));
+        }
     }
 }
