@@ -12,21 +12,23 @@ namespace ObbeNo.Controllers
     {
         public HttpResponseMessage Post(LoginModel loginModel)
         {
-            var ctx = new APIstartEntities();
-            var pass = Crypto.ComputeSha(loginModel.Password);
-            HttpResponseMessage resp;
-            var user = ctx.Users.Where(u => u.Email == loginModel.Email && u.Password == pass);
-            if (user.Any())
+            using (var ctx = new APIstartEntities())
             {
-                var username = Translate.Translit(user.First().Name);
-                resp = Request.CreateResponse(HttpStatusCode.OK, username);
-            }
-            else
-            {
-                resp = Request.CreateResponse(HttpStatusCode.BadRequest, "Вы ввели неправильный email или пароль");
-            }
+                var pass = Crypto.ComputeSha(loginModel.Password);
+                HttpResponseMessage resp;
+                var user = ctx.Users.Where(u => u.Email == loginModel.Email && u.Password == pass);
+                if (user.Any())
+                {
+                    var username = Translate.Translit(user.First().Name);
+                    resp = Request.CreateResponse(HttpStatusCode.OK, username);
+                }
+                else
+                {
+                    resp = Request.CreateResponse(HttpStatusCode.BadRequest, "Вы ввели неправильный email или пароль");
+                }
 
-            return resp;
+                return resp;
+            }
         }
     }
 }

@@ -23,7 +23,10 @@ namespace ObbeNo.Controllers
                         Password = Crypto.ComputeSha(user.Password)
                     };
 
-                    new APIstartEntities { Users = { usr } }.SaveChanges(); 
+                    using (var ctx = new APIstartEntities { Users = { usr } })
+                    {
+                        ctx.SaveChanges();
+                    }
 
                     return Request.CreateResponse(HttpStatusCode.Created, Domain.Translate.Translit(user.Name));
                 }

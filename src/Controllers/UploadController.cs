@@ -9,19 +9,20 @@ namespace ObbeNo.Controllers
     {
         public HttpResponseMessage Post(UploadModel uploadModel, int category)
         {
-            var ctx = new APIstartEntities();
-
-            if (category == 1)
+            using (var ctx = new APIstartEntities())
             {
-                ctx.Html5Css3.Add(new Html5Css3
+                if (category == 1)
                 {
-                    Category = uploadModel.Category,
-                    Information = uploadModel.Information
-                });
-                ctx.SaveChanges();
-            }
+                    ctx.Html5Css3.Add(new Html5Css3
+                    {
+                        Category = uploadModel.Category,
+                        Information = uploadModel.Information
+                    });
+                    ctx.SaveChanges();
+                }
 
-            return Request.CreateResponse(HttpStatusCode.Created, uploadModel.Category);
+                return Request.CreateResponse(HttpStatusCode.Created, uploadModel.Category);
+            }
         }
     }
 }

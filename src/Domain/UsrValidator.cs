@@ -17,7 +17,7 @@ namespace ObbeNo.Domain
 
             if (user.Email != null)
             {
-                var regEmailChk = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                var regEmailChk = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
                 if (regEmailChk.IsMatch(user.Email) == false)
                 {
                     res += " Введите корректно Email,";
