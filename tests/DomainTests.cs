@@ -17,7 +17,7 @@ namespace ObbeNo.Tests
         {
             var user = new UserViewModel { Name = "Ж", Email = "bad", Password = "a", ConfirmPassword = "b" };
 
-            Assert.Equal("Введите логин, Введите корректно Email, Пароли не совпадают", new UsrValidator().Validtaor(user));
+            Assert.Equal("Введите логин, Введите корректно Email, Пароли не совпадают", new UsrValidator().Validate(user));
         }
 
         [Fact]
@@ -25,7 +25,7 @@ namespace ObbeNo.Tests
         {
             var user = new UserViewModel { Name = "Иван", Email = "ivan@example.com", Password = "p1", ConfirmPassword = "p1" };
 
-            Assert.Equal("", new UsrValidator().Validtaor(user));
+            Assert.Equal("", new UsrValidator().Validate(user));
         }
     }
 }

@@ -13,7 +13,7 @@ namespace ObbeNo.Controllers
         {
             try
             {
-                var validatorResult = new UsrValidator().Validtaor(user);
+                var validatorResult = new UsrValidator().Validate(user);
                 if (string.IsNullOrEmpty(validatorResult))
                 {
                     var usr = new User

@@ -7,7 +7,7 @@ namespace ObbeNo.Domain
 {
     public class UsrValidator
     {
-        public string Validtaor(UserViewModel user)
+        public string Validate(UserViewModel user)
         {
             var res = "";
             if (string.IsNullOrEmpty(user.Name) || user.Name.Length < 3)
