@@ -28,7 +28,7 @@ namespace ObbeNo.Controllers
                         ctx.SaveChanges();
                     }
 
-                    return Request.CreateResponse(HttpStatusCode.Created, Domain.Translate.Translit(user.Name));
+                    return Request.CreateResponse(HttpStatusCode.Created, Translate.Translit(user.Name));
                 }
                 else
                 {
